@@ -225,15 +225,14 @@ namespace SimpleConverterFree
             }
         }
         /// <summary>
-        /// The parameter is named temperatureSelection but holds a weight sign. It is stored as
-        /// given and used on the next conversion.
+        /// Stores a weight sign. The current weight values are not updated.
         /// </summary>
-        public void setWeightSelection(bool from, string temperatureSelection)
+        public void setWeightSelection(bool from, string weightSelection)
         {
             if (from)
-                _selectedWeightFromName = temperatureSelection;
+                _selectedWeightFromName = weightSelection;
             else
-                _selectedWeightToName = temperatureSelection;
+                _selectedWeightToName = weightSelection;
         }
 
         private double _latestLengthFromUnit;
@@ -273,12 +272,12 @@ namespace SimpleConverterFree
         /// <summary>
         /// Stores a length sign. Nothing is converted until a length value is set again.
         /// </summary>
-        public void setLengthSelection(bool from, string temperatureSelection)
+        public void setLengthSelection(bool from, string lengthSelection)
         {
             if (from)
-                _selectedLengthFromName = temperatureSelection;
+                _selectedLengthFromName = lengthSelection;
             else
-                _selectedLengthToName = temperatureSelection;
+                _selectedLengthToName = lengthSelection;
         }
 
         private double _latestSpeedFromUnit;
@@ -318,12 +317,12 @@ namespace SimpleConverterFree
         /// <summary>
         /// Stores a speed sign. The current speed values are not updated.
         /// </summary>
-        public void setSpeedSelection(bool from, string temperatureSelection)
+        public void setSpeedSelection(bool from, string speedSelection)
         {
             if (from)
-                _selectedSpeedFromName = temperatureSelection;
+                _selectedSpeedFromName = speedSelection;
             else
-                _selectedSpeedToName = temperatureSelection;
+                _selectedSpeedToName = speedSelection;
         }
 
         private double _latestAreaFromUnit;
@@ -363,12 +362,12 @@ namespace SimpleConverterFree
         /// <summary>
         /// Stores an area sign. The current area values are not updated.
         /// </summary>
-        public void setAreaSelection(bool from, string temperatureSelection)
+        public void setAreaSelection(bool from, string areaSelection)
         {
             if (from)
-                _selectedAreaFromName = temperatureSelection;
+                _selectedAreaFromName = areaSelection;
             else
-                _selectedAreaToName = temperatureSelection;
+                _selectedAreaToName = areaSelection;
         }
 
         private double _latestVolumeFromUnit;
@@ -409,12 +408,12 @@ namespace SimpleConverterFree
         /// <summary>
         /// Stores a volume sign. The current volume values are not updated.
         /// </summary>
-        public void setVolumeSelection(bool from, string temperatureSelection)
+        public void setVolumeSelection(bool from, string volumeSelection)
         {
             if (from)
-                _selectedVolumeFromName = temperatureSelection;
+                _selectedVolumeFromName = volumeSelection;
             else
-                _selectedVolumeToName = temperatureSelection;
+                _selectedVolumeToName = volumeSelection;
         }
     }
 }
