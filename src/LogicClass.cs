@@ -23,7 +23,7 @@ namespace SimpleConverterFree
         /// The category index picks the table: 0 length, 1 weight, 2 temperature, 3 speed, 4 area,
         /// 5 volume. Any other index yields 0.
         /// </summary>
-        internal double calculate(double _latestToUnit, int unitToBeConv, string _selectedFromName, string _selectedToName)
+        internal double calculate(double value, int unitToBeConv, string _selectedFromName, string _selectedToName)
         {
             double result = 0;
 
@@ -32,22 +32,22 @@ namespace SimpleConverterFree
                 // These indexes must match the numbers callers pass per page; reordering them
                 // would send one category's signs into another's table.
                 case 0:
-                    result = convertLength(_latestToUnit, _selectedFromName, _selectedToName);
+                    result = convertLength(value, _selectedFromName, _selectedToName);
                     break;
                 case 1:
-                    result = convertWeight(_latestToUnit, _selectedFromName, _selectedToName);
+                    result = convertWeight(value, _selectedFromName, _selectedToName);
                     break;
                 case 2:
-                    result = convertTemp(_latestToUnit, _selectedFromName, _selectedToName);
+                    result = convertTemp(value, _selectedFromName, _selectedToName);
                     break;
                 case 3:
-                    result = convertSpeed(_latestToUnit, _selectedFromName, _selectedToName);
+                    result = convertSpeed(value, _selectedFromName, _selectedToName);
                     break;
                 case 4:
-                    result = convertArea(_latestToUnit, _selectedFromName, _selectedToName);
+                    result = convertArea(value, _selectedFromName, _selectedToName);
                     break;
                 case 5:
-                    result = convertVolume(_latestToUnit, _selectedFromName, _selectedToName);
+                    result = convertVolume(value, _selectedFromName, _selectedToName);
                     break;
                 default:
                     break;
