@@ -49,7 +49,6 @@ namespace SimpleConverterFree
         private void temperatureFromPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedFromUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureFromPicker.ItemContainerGenerator.ContainerFromItem(_selectedFromUnit);
 
             // true marks the from side and false the to side.
             App.MUVM.setTemperatureSelection(true, _selectedFromUnit.UnitSign);
@@ -60,7 +59,6 @@ namespace SimpleConverterFree
         private void temperatureToPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedToUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureToPicker.ItemContainerGenerator.ContainerFromItem(_selectedToUnit);
 
             App.MUVM.setTemperatureSelection(false, _selectedToUnit.UnitSign);
 
@@ -70,7 +68,6 @@ namespace SimpleConverterFree
         private void weightFromPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedFromUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureFromPicker.ItemContainerGenerator.ContainerFromItem(_selectedFromUnit);
 
             App.MUVM.setWeightSelection(true, _selectedFromUnit.UnitSign);
 
@@ -79,7 +76,6 @@ namespace SimpleConverterFree
         private void weightToPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedToUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureToPicker.ItemContainerGenerator.ContainerFromItem(_selectedToUnit);
 
             App.MUVM.setWeightSelection(false, _selectedToUnit.UnitSign);
 
@@ -89,7 +85,6 @@ namespace SimpleConverterFree
         private void lengthFromPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedFromUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureFromPicker.ItemContainerGenerator.ContainerFromItem(_selectedFromUnit);
 
             App.MUVM.setLengthSelection(true, _selectedFromUnit.UnitSign);
 
@@ -98,7 +93,6 @@ namespace SimpleConverterFree
         private void lengthToPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedToUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureToPicker.ItemContainerGenerator.ContainerFromItem(_selectedToUnit);
 
             App.MUVM.setLengthSelection(false, _selectedToUnit.UnitSign);
 
@@ -108,7 +102,6 @@ namespace SimpleConverterFree
         private void speedFromPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedFromUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureFromPicker.ItemContainerGenerator.ContainerFromItem(_selectedFromUnit);
 
             App.MUVM.setSpeedSelection(true, _selectedFromUnit.UnitSign);
 
@@ -117,7 +110,6 @@ namespace SimpleConverterFree
         private void speedToPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedToUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureToPicker.ItemContainerGenerator.ContainerFromItem(_selectedToUnit);
 
             App.MUVM.setSpeedSelection(false, _selectedToUnit.UnitSign);
 
@@ -127,7 +119,6 @@ namespace SimpleConverterFree
         private void areaFromPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedFromUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureFromPicker.ItemContainerGenerator.ContainerFromItem(_selectedFromUnit);
 
             App.MUVM.setAreaSelection(true, _selectedFromUnit.UnitSign);
 
@@ -136,7 +127,6 @@ namespace SimpleConverterFree
         private void areaToPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedToUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureToPicker.ItemContainerGenerator.ContainerFromItem(_selectedToUnit);
 
             App.MUVM.setAreaSelection(false, _selectedToUnit.UnitSign);
 
@@ -146,7 +136,6 @@ namespace SimpleConverterFree
         private void volumeFromPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedFromUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureFromPicker.ItemContainerGenerator.ContainerFromItem(_selectedFromUnit);
 
             App.MUVM.setVolumeSelection(true, _selectedFromUnit.UnitSign);
 
@@ -155,7 +144,6 @@ namespace SimpleConverterFree
         private void volumeToPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             UnitViewModel _selectedToUnit = (sender as ListPicker).SelectedItem as UnitViewModel;
-            ListPickerItem container = (ListPickerItem)temperatureToPicker.ItemContainerGenerator.ContainerFromItem(_selectedToUnit);
 
             App.MUVM.setVolumeSelection(false, _selectedToUnit.UnitSign);
 
